@@ -1,0 +1,3 @@
+public enum TypeEffect {
+	NORMAL
+}//end enum TypeEffect
