@@ -34,7 +34,7 @@ namespace UnityEngine {
 			if (systemTypeInstance != typeof(TextAsset)) return null;
 			foreach (string extension in new[] { ".txt", ".json", ".bytes" }) {
 				string file = Path.Combine(Application.dataPath, "Resources", path + extension);
-				if (File.Exists(file)) return new TextAsset(File.ReadAllText(file)) { name = path };
+				if (File.Exists(file)) return new TextAsset(File.ReadAllText(file));
 			}
 			return null;
 		}
