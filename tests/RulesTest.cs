@@ -31,6 +31,7 @@ public class RulesTest : SceneTest {
 		BossController boss = bossObject.AddComponent<BossController>();
 		boss.tk2dClippedHpBoss = fill;
 		boss.hp = 100;
+		boss.numScore = 10;
 		bossObject.SetActive(true);
 		Program.Run("wait 0.02");
 
@@ -40,6 +41,24 @@ public class RulesTest : SceneTest {
 
 		boss.updateHP(-50);
 		Assert.Equal(0, fill.ClipRect.x);
+
+		//a second hit in the frame the boss dies scores nothing more; the death effect's pool is hidden, so the death stops at its look-up
+		Assert.ThrowsAny<System.Exception>(() => boss.updateHP(150));
+		boss.updateHP(25);
+		Assert.Equal(10, MainScene.Instance.numScore);
+	}
+
+	[Fact]
+	public void AnEnemyHitAgainInTheFrameItDiesScoresOnce() {
+		Program.Open("Game");
+		EnemyController enemy = new GameObject("Enemy").AddComponent<EnemyController>();
+		enemy.hp = 1;
+		enemy.numScore = 10;
+
+		//the death effect's pool is hidden, so the death stops at its look-up
+		Assert.ThrowsAny<System.Exception>(() => enemy.updateHP(1));
+		enemy.updateHP(1);
+		Assert.Equal(10, MainScene.Instance.numScore);
 	}
 
 	[Fact]

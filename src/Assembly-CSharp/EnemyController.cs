@@ -55,7 +55,7 @@ public class EnemyController : MonoBehaviour
 	public void updateHP(float hpMinus)
 	{
 		this.hp -= hpMinus;
-		if (this.hp <= 0f)
+		if (this.hp <= 0f && !this.enemyIsDied)
 		{
 			this.enemyIsDied = true;
 			int num = this.numScore - this.timeEnemyDie;

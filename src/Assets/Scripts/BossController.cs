@@ -76,6 +76,7 @@ tk2dClippedHpBoss.ClipRect = rect;
 	
 	//===========
 	public void updateHP(float hpMinus){
+		if(hp<=0) return; //died already: a later hit in the same frame
 		hp = hp - hpMinus;
 		
 		parentHpFilledBoss_Cache.SetActive(true);

@@ -158,7 +158,7 @@ public class GetLevelBoss : MonoBehaviour
 	IEnumerator DestroyEnemyChild()
 	{
 		yield return new WaitForSeconds (1);
-		foreach (Transform enm in MainScene.Instance.enemyParentLvBoss_Cache) {
+		foreach (Transform enm in MainScene.Instance.enemyParentLvBoss_Cache.Cast<Transform>().ToList()) {
             if (enm != null) {
                 enm.parent = MainScene.Instance.parentEnemy_Cache;
                 if (!enm.gameObject.GetComponent<EnemyController>().enemyIsDied)
