@@ -35,15 +35,15 @@ public class Bullet : MonoBehaviour
 		}
 		if (collider.tag == EncryptManager.getInstance().decode("ChQFCAARIAsABRg="))
 		{
-			BulletEnemy component = collider.GetComponent<BulletEnemy>();
-			component.HPBulletEnemy();
+			BulletEnemy bulletEnemy = collider.GetComponent<BulletEnemy>();
+			bulletEnemy.HPBulletEnemy();
 			SoundManager.SoundBullet_Enemy();
-			if (component.hpBullet > 0f)
+			if (bulletEnemy.hpBullet > 0f)
 			{
-				Transform transform = PoolManager.Pools[EncryptManager.getInstance().decode("OA4GCBY=")].Spawn(EncryptManager.getInstance().decode("LQcPAQYROjEXAQYMFicQCQkAHD4tIjozBAsC"), Vector3.zero, Quaternion.identity);
-				transform.localScale = new Vector3(transform.localScale.x / 1.5f, transform.localScale.y / 1.5f, 1f);
-				transform.localPosition = new Vector3(component.trans_cache.localPosition.x, component.trans_cache.localPosition.y - 0.11f, 10f);
-				transform.gameObject.GetComponent<EffectManager>().StartHide();
+				Transform hitEffect = PoolManager.Pools[EncryptManager.getInstance().decode("OA4GCBY=")].Spawn(EncryptManager.getInstance().decode("LQcPAQYROjEXAQYMFicQCQkAHD4tIjozBAsC"), Vector3.zero, Quaternion.identity);
+				hitEffect.localScale = new Vector3(hitEffect.localScale.x / 1.5f, hitEffect.localScale.y / 1.5f, 1f);
+				hitEffect.localPosition = new Vector3(bulletEnemy.trans_cache.localPosition.x, bulletEnemy.trans_cache.localPosition.y - 0.11f, 10f);
+				hitEffect.gameObject.GetComponent<EffectManager>().StartHide();
 			}
 			this.power = this.powerStart;
 			PoolManager.Pools[EncryptManager.getInstance().decode("OA4GCBY=")].Despawn(base.gameObject.transform);
@@ -51,13 +51,13 @@ public class Bullet : MonoBehaviour
 		if (collider.tag == EncryptManager.getInstance().decode("DQ8MCRw=") && !MainScene.Instance.isFinishLevel)
 		{
 			SoundManager.SoundBullet_Enemy();
-			EnemyController component2 = collider.GetComponent<EnemyController>();
-			component2.updateHP(this.power);
-			if (component2.hp > 0f)
+			EnemyController enemy = collider.GetComponent<EnemyController>();
+			enemy.updateHP(this.power);
+			if (enemy.hp > 0f)
 			{
-				Transform transform2 = PoolManager.Pools[EncryptManager.getInstance().decode("OA4GCBY=")].Spawn(EncryptManager.getInstance().decode("LQcPAQYROjEXAQYMFicQCQkAHD4tIjozBAsC"), Vector3.zero, Quaternion.identity);
-				transform2.localPosition = new Vector3(this.trans_Cache.localPosition.x + this.posEffectX_Cache, this.trans_Cache.localPosition.y + this.posEffectY_Cache, 10f);
-				transform2.gameObject.GetComponent<EffectManager>().StartHide();
+				Transform hitEffect = PoolManager.Pools[EncryptManager.getInstance().decode("OA4GCBY=")].Spawn(EncryptManager.getInstance().decode("LQcPAQYROjEXAQYMFicQCQkAHD4tIjozBAsC"), Vector3.zero, Quaternion.identity);
+				hitEffect.localPosition = new Vector3(this.trans_Cache.localPosition.x + this.posEffectX_Cache, this.trans_Cache.localPosition.y + this.posEffectY_Cache, 10f);
+				hitEffect.gameObject.GetComponent<EffectManager>().StartHide();
 			}
 			this.power = this.powerStart;
 			PoolManager.Pools[EncryptManager.getInstance().decode("OA4GCBY=")].Despawn(base.gameObject.transform);
@@ -65,13 +65,13 @@ public class Bullet : MonoBehaviour
 		if (collider.tag == EncryptManager.getInstance().decode("Cg4aFw==") && !MainScene.Instance.isFinishLevel)
 		{
 			SoundManager.SoundBullet_Enemy();
-			BossController component3 = collider.GetComponent<BossController>();
-			component3.updateHP(this.power);
-			if (component3.hp > 0f)
+			BossController boss = collider.GetComponent<BossController>();
+			boss.updateHP(this.power);
+			if (boss.hp > 0f)
 			{
-				Transform transform3 = PoolManager.Pools[EncryptManager.getInstance().decode("OA4GCBY=")].Spawn(EncryptManager.getInstance().decode("LQcPAQYROjEXAQYMFicQCQkAHD4tIjozBAsC"), Vector3.zero, Quaternion.identity);
-				transform3.localPosition = new Vector3(this.trans_Cache.localPosition.x + this.posEffectX_Cache, this.trans_Cache.localPosition.y + this.posEffectY_Cache, 10f);
-				transform3.gameObject.GetComponent<EffectManager>().StartHide();
+				Transform hitEffect = PoolManager.Pools[EncryptManager.getInstance().decode("OA4GCBY=")].Spawn(EncryptManager.getInstance().decode("LQcPAQYROjEXAQYMFicQCQkAHD4tIjozBAsC"), Vector3.zero, Quaternion.identity);
+				hitEffect.localPosition = new Vector3(this.trans_Cache.localPosition.x + this.posEffectX_Cache, this.trans_Cache.localPosition.y + this.posEffectY_Cache, 10f);
+				hitEffect.gameObject.GetComponent<EffectManager>().StartHide();
 			}
 			this.power = this.powerStart;
 			PoolManager.Pools[EncryptManager.getInstance().decode("OA4GCBY=")].Despawn(base.gameObject.transform);
