@@ -58,24 +58,21 @@ public class EnemyController : MonoBehaviour
 		if (this.hp <= 0f && !this.enemyIsDied)
 		{
 			this.enemyIsDied = true;
-			int num = this.numScore - this.timeEnemyDie;
-			MainScene.Instance.StartAddScore(num);
+			int numScoreFinal = this.numScore - this.timeEnemyDie;
+			MainScene.Instance.StartAddScore(numScoreFinal);
 			SoundManager.SoundEnemyDie();
-			Transform transform = PoolManager.Pools[EncryptManager.getInstance().decode("OA4GCBY=")].Spawn(EncryptManager.getInstance().decode("LQcPAQYROiALDQwQIAwA"), Vector3.zero, Quaternion.identity);
-			transform.localPosition = new Vector3(this.transformCache.localPosition.x, this.transformCache.localPosition.y, 10f);
-			transform.gameObject.GetComponent<EffectManager>().StartHide();
+			Transform boomIns = PoolManager.Pools[EncryptManager.getInstance().decode("OA4GCBY=")].Spawn(EncryptManager.getInstance().decode("LQcPAQYROiALDQwQIAwA"), Vector3.zero, Quaternion.identity);
+			boomIns.localPosition = new Vector3(this.transformCache.localPosition.x, this.transformCache.localPosition.y, 10f);
+			boomIns.gameObject.GetComponent<EffectManager>().StartHide();
 			if (!MainScene.Instance.getLevelBoss.isLoadLevelBoss)
 			{
 				MainScene.Instance.getLevelManager.listEnemyShow.RemoveAt(this.indexInListEnemy);
 				MainScene.Instance.getLevelManager.totalEnemy--;
-				GameObject[] array = GameObject.FindGameObjectsWithTag(EncryptManager.getInstance().decode("DQ8MCRw="));
-				GameObject[] array2 = array;
-				for (int i = 0; i < array2.Length; i++)
+				foreach (GameObject enemy in GameObject.FindGameObjectsWithTag(EncryptManager.getInstance().decode("DQ8MCRw=")))
 				{
-					GameObject gameObject = array2[i];
-					if (gameObject.GetComponent<EnemyController>().indexInListEnemy > this.indexInListEnemy)
+					if (enemy.GetComponent<EnemyController>().indexInListEnemy > this.indexInListEnemy)
 					{
-						gameObject.GetComponent<EnemyController>().indexInListEnemy--;
+						enemy.GetComponent<EnemyController>().indexInListEnemy--;
 					}
 				}
 				if (this.isCompletePoin)
@@ -84,8 +81,8 @@ public class EnemyController : MonoBehaviour
 				}
 				if (this.itemInEnemy != null)
 				{
-					GameObject gameObject2 = (GameObject)UnityEngine.Object.Instantiate(this.itemInEnemy, base.gameObject.transform.localPosition, Quaternion.identity);
-					gameObject2.transform.localScale = new Vector3(0.8f, 0.8f, 1f);
+					GameObject itemIns = (GameObject)UnityEngine.Object.Instantiate(this.itemInEnemy, base.gameObject.transform.localPosition, Quaternion.identity);
+					itemIns.transform.localScale = new Vector3(0.8f, 0.8f, 1f);
 				}
 				if (MainScene.Instance.getLevelManager.totalEnemy <= 0 && !MainScene.Instance.isFinishLevel)
 				{
@@ -98,8 +95,8 @@ public class EnemyController : MonoBehaviour
 			}
 			else if (this.itemInEnemy != null)
 			{
-				GameObject gameObject3 = (GameObject)UnityEngine.Object.Instantiate(this.itemInEnemy, base.gameObject.transform.localPosition, Quaternion.identity);
-				gameObject3.transform.localScale = new Vector3(0.8f, 0.8f, 1f);
+				GameObject itemIns = (GameObject)UnityEngine.Object.Instantiate(this.itemInEnemy, base.gameObject.transform.localPosition, Quaternion.identity);
+				itemIns.transform.localScale = new Vector3(0.8f, 0.8f, 1f);
 			}
 			UnityEngine.Object.Destroy(base.gameObject);
 			base.StopCoroutine(EncryptManager.getInstance().decode("LQ8MCRw2DQoKHA=="));
@@ -118,7 +115,6 @@ public class EnemyController : MonoBehaviour
 				break;
 			}
 		}
-		yield break;
 	}
 	private IEnumerator EnemyShoot()
 	{
@@ -148,8 +144,8 @@ public class EnemyController : MonoBehaviour
 				{
 					if (MainScene.Instance.numEnemyBulletShow < this.numBulletEnemyMax)
 					{
-						int num = UnityEngine.Random.Range(1, 3);
-						if (num == this.numberChoose && this.isStartShoot)
+						int probabilityShoot = UnityEngine.Random.Range(1, 3);
+						if (probabilityShoot == this.numberChoose && this.isStartShoot)
 						{
 							if (this.transformCache.localPosition.y >= -3f)
 							{
@@ -212,61 +208,57 @@ public class EnemyController : MonoBehaviour
 						int numberBullet = UnityEngine.Random.Range(1, 5);
 						if (numberBullet == 1 || numberBullet == 3)
 						{
-							int num = UnityEngine.Random.Range(1, 5);
-							if (num == this.numberChoose)
+							int probabilityShoot = UnityEngine.Random.Range(1, 5);
+							if (probabilityShoot == this.numberChoose)
 							{
 								Vector3 posGunOrigi = new Vector3(this.transformCache.localPosition.x, this.transformCache.localPosition.y, 0f);
-								int k = -3;
-								while (k < 4)
+								for (int k = -3; k < 4; k++)
 								{
 									float gocbanY;
 									if (k <= 0)
 									{
-										gocbanY = ((float)k + 4f) * 0.7f;
+										gocbanY = (k + 4f) * 0.7f;
 									}
 									else
 									{
-										gocbanY = (float)(-(float)k + 4) * 0.7f;
+										gocbanY = (-k + 4) * 0.7f;
 									}
 									Transform enemyBulletIns = PoolManager.Pools[EncryptManager.getInstance().decode("OA4GCBY=")].Spawn(EncryptManager.getInstance().decode("ChQFCAARIAsABRg="), Vector3.zero, Quaternion.identity);
 									enemyBulletIns.localScale = new Vector3(0.68f, 0.68f, 1f);
 									enemyBulletIns.localPosition = new Vector3(this.transformCache.localPosition.x, this.transformCache.localPosition.y, 10f);
 									enemyBulletIns.gameObject.GetComponent<SpriteRenderer>().sprite = this.s5Bullet;
 									MainScene.Instance.numEnemyBulletShow++;
-									Vector3 posGun = new Vector3(this.transformCache.localPosition.x - (float)k, this.transformCache.localPosition.y - gocbanY, 0f);
+									Vector3 posGun = new Vector3(this.transformCache.localPosition.x - k, this.transformCache.localPosition.y - gocbanY, 0f);
 									Quaternion rotGun = Quaternion.LookRotation(posGun - posGunOrigi, base.transform.TransformDirection(Vector3.forward));
 									enemyBulletIns.rotation = new Quaternion(0f, 0f, rotGun.z, rotGun.w);
-									k++;
 								}
 							}
 						}
 						else
 						{
-							int num = UnityEngine.Random.Range(1, 5);
-							if (num == this.numberChoose)
+							int probabilityShoot = UnityEngine.Random.Range(1, 5);
+							if (probabilityShoot == this.numberChoose)
 							{
 								Vector3 posGunOrigi = new Vector3(this.transformCache.localPosition.x, this.transformCache.localPosition.y, 0f);
-								int j = -1;
-								while (j < 2)
+								for (int j = -1; j < 2; j++)
 								{
-									float gocbanY2;
+									float gocbanY;
 									if (j <= 0)
 									{
-										gocbanY2 = ((float)j + 5f) * 0.7f;
+										gocbanY = (j + 5f) * 0.7f;
 									}
 									else
 									{
-										gocbanY2 = (float)(-(float)j + 5) * 0.7f;
+										gocbanY = (-j + 5) * 0.7f;
 									}
 									Transform enemyBulletIns = PoolManager.Pools[EncryptManager.getInstance().decode("OA4GCBY=")].Spawn(EncryptManager.getInstance().decode("ChQFCAARIAsABRg="), Vector3.zero, Quaternion.identity);
 									enemyBulletIns.localScale = new Vector3(0.68f, 0.68f, 1f);
 									enemyBulletIns.localPosition = new Vector3(this.transformCache.localPosition.x, this.transformCache.localPosition.y, 10f);
 									enemyBulletIns.gameObject.GetComponent<SpriteRenderer>().sprite = this.s3Bullet;
 									MainScene.Instance.numEnemyBulletShow++;
-									Vector3 posGun2 = new Vector3(this.transformCache.localPosition.x - (float)j, this.transformCache.localPosition.y - gocbanY2, 0f);
-									Quaternion rotGun2 = Quaternion.LookRotation(posGun2 - posGunOrigi, base.transform.TransformDirection(Vector3.forward));
-									enemyBulletIns.rotation = new Quaternion(0f, 0f, rotGun2.z, rotGun2.w);
-									j++;
+									Vector3 posGun = new Vector3(this.transformCache.localPosition.x - j, this.transformCache.localPosition.y - gocbanY, 0f);
+									Quaternion rotGun = Quaternion.LookRotation(posGun - posGunOrigi, base.transform.TransformDirection(Vector3.forward));
+									enemyBulletIns.rotation = new Quaternion(0f, 0f, rotGun.z, rotGun.w);
 								}
 							}
 						}
