@@ -21,12 +21,12 @@ public class PopupSetting : MonoBehaviour {
 	
 	//=======
 	public void MusicButton(){
-		int soundSetting = PlayerPrefs.GetInt(EncryptManager.getInstance().decode("JRQaDQYzBAkQDQ=="));
-		if(soundSetting==1){
+		int musicSetting = PlayerPrefs.GetInt(EncryptManager.getInstance().decode("JRQaDQYzBAkQDQ=="));
+		if(musicSetting==1){
 			PlayerPrefs.SetInt(EncryptManager.getInstance().decode("JRQaDQYzBAkQDQ=="), 2);
 		}else{
 			PlayerPrefs.SetInt(EncryptManager.getInstance().decode("JRQaDQYzBAkQDQ=="), 1);
-		}//end if(soundSetting==1)
+		}//end if(musicSetting==1)
 		
 		SoundManager.PlayClickButton();
 		//set Image:

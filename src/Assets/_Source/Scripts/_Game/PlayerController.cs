@@ -102,12 +102,12 @@ public class PlayerController : MonoBehaviour {
 			
 			TCore.SoundManager.SoundPlayer_Enemy();
 			
-			EnemyController enemyBulletCache = collider.GetComponent<EnemyController>();
+			EnemyController enemyCache = collider.GetComponent<EnemyController>();
 			
 			if (!isShowShield){
-				UpdateHpPlayer(enemyBulletCache.power);
+				UpdateHpPlayer(enemyCache.power);
 				
-				enemyBulletCache.updateHP((int)enemyBulletCache.hp+3);	//bi dan 1 phat phai tru them mau
+				enemyCache.updateHP((int)enemyCache.hp+3);	//bi dan 1 phat phai tru them mau
 			}
 		}
 		//check bullet Boss
@@ -233,21 +233,21 @@ public class PlayerController : MonoBehaviour {
 		{
 			MainScene.Instance.numBulletPlayerUse += 2;
 			
-			Transform go31 = PoolManager.Pools[EncryptManager.getInstance().decode("OA4GCBY=")].Spawn(nameOneBullet, Vector3.zero, Quaternion.identity);
-        	go31.localPosition = new Vector3(playerTrans_Cache.localPosition.x + posAdd21X_Cache, playerTrans_Cache.localPosition.y + posAdd21Y_Cache, 10f); 
+			Transform go21 = PoolManager.Pools[EncryptManager.getInstance().decode("OA4GCBY=")].Spawn(nameOneBullet, Vector3.zero, Quaternion.identity);
+        	go21.localPosition = new Vector3(playerTrans_Cache.localPosition.x + posAdd21X_Cache, playerTrans_Cache.localPosition.y + posAdd21Y_Cache, 10f); 
 		
-			go31.GetComponent<Bullet>().power *= 0.8f;
+			go21.GetComponent<Bullet>().power *= 0.8f;
 			
-        	Transform go33 = PoolManager.Pools[EncryptManager.getInstance().decode("OA4GCBY=")].Spawn(nameOneBullet, Vector3.zero, Quaternion.identity);
-        	go33.localPosition = new Vector3(playerTrans_Cache.localPosition.x + posAdd22X_Cache, playerTrans_Cache.localPosition.y + posAdd22Y_Cache, 10f);      
+        	Transform go22 = PoolManager.Pools[EncryptManager.getInstance().decode("OA4GCBY=")].Spawn(nameOneBullet, Vector3.zero, Quaternion.identity);
+        	go22.localPosition = new Vector3(playerTrans_Cache.localPosition.x + posAdd22X_Cache, playerTrans_Cache.localPosition.y + posAdd22Y_Cache, 10f);      
 			
-			go33.GetComponent<Bullet>().power *= 0.8f;	
+			go22.GetComponent<Bullet>().power *= 0.8f;	
 		}else if (CacheGame.GetNumberBulletShoot() == 3)
 		{
 			MainScene.Instance.numBulletPlayerUse += 3;
 			
-		    Transform go21 = PoolManager.Pools[EncryptManager.getInstance().decode("OA4GCBY=")].Spawn(nameOneBullet, Vector3.zero, Quaternion.identity);
-        	go21.localPosition = new Vector3(playerTrans_Cache.localPosition.x + posAdd1X_Cache, playerTrans_Cache.localPosition.y + posAdd1Y_Cache, 10f); 
+		    Transform go32 = PoolManager.Pools[EncryptManager.getInstance().decode("OA4GCBY=")].Spawn(nameOneBullet, Vector3.zero, Quaternion.identity);
+        	go32.localPosition = new Vector3(playerTrans_Cache.localPosition.x + posAdd1X_Cache, playerTrans_Cache.localPosition.y + posAdd1Y_Cache, 10f); 
 			
 			StartCoroutine(EncryptManager.getInstance().decode("LAQFBRwnEAkJDRVa"));
 		}else{
