@@ -51,7 +51,7 @@ tk2dClippedHpBoss.ClipRect = rect;
 	maxBulletBoss = 6;
 	}//end if(CacheGame.GetCurrentLevel()%20 == 0)
 	
-	numBulletEnemyAddLevel = (int)CacheGame.GetCurrentLevel()/20;
+	numBulletEnemyAddLevel = CacheGame.GetCurrentLevel()/20;
 	
 	maxBulletBoss = maxBulletBoss + numBulletEnemyAddLevel;
 	
@@ -105,7 +105,7 @@ tk2dClippedHpBoss.ClipRect = rect;
 			
 			//item drop:
 			if(itemInEnemy!=null && itemInEnemy.Count > 0){
-			    GameObject itemInc = (GameObject)Instantiate(itemInEnemy[Random.Range(0, itemInEnemy.Count)], gameObject.transform.localPosition, Quaternion.identity);
+			    Instantiate(itemInEnemy[Random.Range(0, itemInEnemy.Count)], gameObject.transform.localPosition, Quaternion.identity);
 			}
 			
 			//end item drop

@@ -82,7 +82,6 @@ public class GetLevelManager : MonoBehaviour
 		foreach (LevelData.Enemy enemy in levelData.enemies) {
 			numEnemy++;
 			EnemyController enemyController = GetEnemyByName (enemy.enemy_name);
-			string enemyName = enemy.enemy_name;
 			HOPath enemypathStart = GetPathStartByName (enemy.pathStart);
 			HOPath enemypathGoPoin = GetPathGoPoinByName (enemy.number);
 			HOPath enemypathBackPoin = GetPathBackPoinByName (enemy.number);

@@ -70,7 +70,7 @@ public class PopupGameLose : MonoBehaviour {
 			
 			lScore.text = EncryptManager.getInstance().decode("OwIGFgBfRQ==") + numScoreStart;
 			
-			if (numScoreStart >= (int)MainScene.Instance.numScore)
+			if (numScoreStart >= MainScene.Instance.numScore)
 			{
 				numScoreStart = MainScene.Instance.numScore;
 				break;
