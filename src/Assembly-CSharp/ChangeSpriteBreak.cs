@@ -18,7 +18,6 @@ public class ChangeSpriteBreak : MonoBehaviour
 	{
 		yield return new WaitForSeconds(this.timeDelay);
 		base.StartCoroutine(EncryptManager.getInstance().decode("KwkICgIAJwAEAw=="));
-		yield break;
 	}
 	private IEnumerator ChangeBeak()
 	{

@@ -27,7 +27,6 @@ public class EffectManager : MonoBehaviour
 	{
 		yield return new WaitForSeconds(this.timeDestroy);
 		UnityEngine.Object.Destroy(base.gameObject);
-		yield break;
 	}
 	public void StartHide()
 	{
@@ -38,6 +37,5 @@ public class EffectManager : MonoBehaviour
 		yield return new WaitForSeconds(this.timeDestroy);
 		PoolManager.Pools[EncryptManager.getInstance().decode("OA4GCBY=")].Despawn(base.gameObject.transform);
 		this.transform_cache.localScale = this.localScale_cache;
-		yield break;
 	}
 }
