@@ -2,7 +2,6 @@ using UnityEngine;
 using Xunit;
 
 public class GameSceneTest : SceneTest {
-	//job 5
 	[Fact]
 	public void GameOpensWithItsHudFilledAndLooksUpTheLevelData() {
 		Program.Open("Game");
@@ -16,7 +15,6 @@ public class GameSceneTest : SceneTest {
 		Assert.Contains("(in LevelLoader.ParserDataFromTxtFile)", output.ToString());
 	}
 
-	//job 6
 	[Theory]
 	[InlineData("key Escape")]
 	[InlineData("click MainButton PauseButtonClick")]
@@ -33,7 +31,6 @@ public class GameSceneTest : SceneTest {
 		Assert.Equal(y, background.localPosition.y);
 	}
 
-	//job 7
 	[Fact]
 	public void BackgroundScrollsDownAndWrapsToTheTop() {
 		Program.Open("Game");
@@ -48,7 +45,6 @@ public class GameSceneTest : SceneTest {
 		Assert.Equal(28.8f, background.localPosition.y);
 	}
 
-	//job 8
 	[Fact]
 	public void ScoreLabelCountsUpToTheNewTotal() {
 		Program.Open("Game");

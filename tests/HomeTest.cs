@@ -3,7 +3,6 @@ using ZalveLor.Encrypt;
 using Xunit;
 
 public class HomeTest : SceneTest {
-	//job 1
 	[Fact]
 	public void HomeOpensWithItsMusicAndEscapeShowsTheExitPopupAndAnAd() {
 		Program.Open("Home");
@@ -19,7 +18,6 @@ public class HomeTest : SceneTest {
 		Assert.Contains("Ad: a big banner would be shown", output.ToString());
 	}
 
-	//job 2
 	[Fact]
 	public void HomeButtonsShowTheirPopupsAndOpenTheStore() {
 		Program.Open("Home");
@@ -36,7 +34,7 @@ public class HomeTest : SceneTest {
 		Assert.Contains("OpenURL: market://details?id=com.example.spaceshooter", output.ToString());
 	}
 
-	//job 3: each setting goes between 1 and 2, and the home music stops while its setting is 1
+	//each setting goes between 1 and 2, and the home music stops while its setting is 1
 	[Fact]
 	public void SettingsToggleMusicAndSoundThenCloseAndOpenMoreGames() {
 		string musicKey = EncryptManager.getInstance().decode("JRQaDQYzBAkQDQ==");

@@ -1,7 +1,6 @@
 using Xunit;
 
 public class LevelLoaderTest {
-	//job 9: level data exports to JSON and parses back
 	[Fact]
 	public void LevelDataExportsToJsonAndParsesBack() {
 		LevelData level = new LevelData { enemies = new[] { new LevelData.Enemy { enemy_name = "red", time = 1.5f, pathStart = "left", number = "3" } } };

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 public class LevelsTest : SceneTest {
-	//job 4: levels above the highest reached are locked
+	//levels above the highest reached are locked
 	[Fact]
 	public void EachItemShowsItsNumberAndThoseAboveTheHighestLevelAreLocked() {
 		CacheGame.SetMaxLevel(3);
